@@ -39,7 +39,7 @@ namespace fw_update_ui
 
         private static void ShowExceptionMessage(Exception e)
         {
-            System.Windows.MessageBox.Show($"An application error occurred:\n\n{e.Message}\n\nStack Trace:\n{e.StackTrace}", $"Application Error");
+            System.Windows.MessageBox.Show($"An application error occurred:\n\n{e.Message}\n\nStack Trace:\n{e.StackTrace}", "Application Error");
         }
     }
 }
